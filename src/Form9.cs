@@ -5,6 +5,11 @@ namespace Modelling_Rule_Check
 {
     public partial class Form9 : Form
     {
+        public Form9()
+        {
+            InitializeComponent();
+        }
+
         private void groupBox1_Enter(object sender, EventArgs e)
         {
            
