@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Modelling_Rule_Check;
 using Xunit;
 
 // Mono's Windows Forms crashes when two tests build forms on two threads at once.
