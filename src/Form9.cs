@@ -5,6 +5,11 @@ namespace Modelling_Rule_Check
 {
     public partial class Form9 : Form
     {
+        // Each search takes the next number. Only the thread of the newest search deletes the
+        // copies; the lock keeps its deletes from running while a new search starts.
+        private readonly object copiesLock = new object();
+        private int searchNumber;
+
         public Form9()
         {
             InitializeComponent();
@@ -56,6 +61,8 @@ namespace Modelling_Rule_Check
                 }
                 else {
 
+                    int thisSearch;
+                    lock (copiesLock) thisSearch = ++searchNumber;
                     // The list is cleared before any file work. If a copy or read fails, the list
                     // stays empty and does not show results from the previous search.
                     listBox1.Items.Clear();
@@ -298,13 +305,16 @@ namespace Modelling_Rule_Check
 
                     }
                     srten.Close();
-                    // The copies are deleted ten seconds after the search ends. The list box
+                    // The copies are deleted ten seconds after the search ends, unless a later
+                    // search has begun: its copies are then left to its own thread. The list box
                     // already holds the matched lines, so it does not need the files. A new Thread
                     // is a foreground thread by default, so the process stays alive until these
                     // deletes have run.
                     System.Threading.Thread thr = new System.Threading.Thread(() =>
                     {
                         System.Threading.Thread.Sleep(10000);
+                        System.Threading.Monitor.Enter(copiesLock);
+                        if (thisSearch != searchNumber) { System.Threading.Monitor.Exit(copiesLock); return; }
                         System.IO.File.Delete(@"C:\Program Files (x86)\Pririnor\T4C\Bin\Trace\TEMPT4CServices.trace.txt");
                         System.IO.File.Delete(@"C:\Program Files (x86)\Pririnor\T4C\Bin\Trace\TEMPT4CServices.trace.txt.1");
                         System.IO.File.Delete(@"C:\Program Files (x86)\Pririnor\T4C\Bin\Trace\TEMPT4CServices.trace.txt.2");
@@ -316,6 +326,7 @@ namespace Modelling_Rule_Check
                         System.IO.File.Delete(@"C:\Program Files (x86)\Pririnor\T4C\Bin\Trace\TEMPT4CServices.trace.txt.8");
                         System.IO.File.Delete(@"C:\Program Files (x86)\Pririnor\T4C\Bin\Trace\TEMPT4CServices.trace.txt.9");
                         System.IO.File.Delete(@"C:\Program Files (x86)\Pririnor\T4C\Bin\Trace\TEMPT4CServices.trace.txt.10");
+                        System.Threading.Monitor.Exit(copiesLock);
 
 
                     });

@@ -142,6 +142,22 @@ namespace Modelling_Rule_Check.Tests
         }
 
         [Fact]
+        public void ASecondSearchWithinTenSecondsKeepsItsCopiesForItsOwnTenSeconds()
+        {
+            WriteTraces(i => new[] { Line("1042", Day) });
+
+            Search("1042");
+            Thread.Sleep(8000);
+            var listed = Search("1042");
+            Thread.Sleep(3000);
+
+            Assert.Equal(11, listed.Count);
+            Assert.True(AnyCopy());
+            WaitForDelayedDelete();
+            Assert.False(AnyCopy());
+        }
+
+        [Fact]
         public void AtMostTwoItemsCanBeChecked()
         {
             var list = Find<CheckedListBox>("checkedListBox1");
